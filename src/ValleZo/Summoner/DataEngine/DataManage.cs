@@ -83,9 +83,7 @@ namespace ValleZo.Summoner.DataEngine
             ParamHelper.ClientLan = lan;
             ParamHelper.ClientPackage = package;
 
-            // This assigns iData even when it is null, while Persistence above keeps its previous
-            // value in that case.
-            ProviderManage.SharedInstance().Persistence = iData;
+            ProviderManage.SharedInstance().Persistence = Persistence;
         }
 
         public Dictionary<String, Object> CustomData { get; set; }

@@ -128,7 +128,7 @@ namespace ValleZo.Summoner.DataEngine
 				}
 			}
 
-            md5 = MYSQLEncoder.Md5(url + body);
+            md5 = MYSQLEncoder.Md5(url + reqbody);
 
 			lock(lockHelper) {
                 if (reqUrls.ContainsKey(md5))
@@ -164,6 +164,13 @@ namespace ValleZo.Summoner.DataEngine
 					return;
 			}
 		
+            // Shown before the request goes out, so that a reply coming at once still closes it.
+            if (IsDealView)
+            {//菊花ͼ
+                if (ProviderManage.SharedInstance().ViewSystem != null)
+                    _popView = ProviderManage.SharedInstance().ViewSystem.ShowConnectingView();
+            }
+
 			AsyncWebClient wc = new AsyncWebClient ();
 
 			if (isFile) {
@@ -182,11 +189,6 @@ namespace ValleZo.Summoner.DataEngine
 				wc.postData (url, body);
 			}
 
-            if (IsDealView)
-            {//菊花ͼ
-                if (ProviderManage.SharedInstance().ViewSystem != null)
-                    _popView = ProviderManage.SharedInstance().ViewSystem.ShowConnectingView();
-            }
         }
 			
 
@@ -227,7 +229,7 @@ namespace ValleZo.Summoner.DataEngine
 
 			HttpRetry<T> retry = null;
 
-            if (result.errorPath != null && result.errorPath.msgType == (int)MessageBoxType.mtRetryClose)
+            if (result.errorPath != null && result.errorPath.msgType == (int)MessageBoxType.mbtRetry)
             {
                 retry = new HttpRetry<T>(_ReqOffset, url, body,
                                     completedEvent, isSimpleJson, failedEvent, internalEvent, isTimeOut, isFile, fileHander, failCount);
@@ -254,10 +256,10 @@ namespace ValleZo.Summoner.DataEngine
 
 			if (retry)
 			{
-                ret.errorPath.msgType = (int)MessageBoxType.mtRetryClose;//重试
+                ret.errorPath.msgType = (int)MessageBoxType.mbtRetry;//重试
             }
 			else
-				ret.errorPath.msgType = (int)MessageBoxType.mtOKClose;//关闭
+				ret.errorPath.msgType = (int)MessageBoxType.mbtSure;//关闭
 
 			return ret;
 		}

@@ -107,7 +107,7 @@ namespace ValleZo.Summoner.DataEngine
                 {
                     if (_completedEvent != null)
                     {
-                        _result.state = (int)ErrorPathType.eptOk;
+                        _result.state = (int)ErrorPathType.eptNone;
                         _result.error = null;
                         _result.desc = null;
                         _result.errorPath = null;

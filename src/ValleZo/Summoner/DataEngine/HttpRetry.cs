@@ -43,7 +43,7 @@ namespace ValleZo.Summoner.DataEngine
 
         bool isFile;
 
-        System.ComponentModel.AsyncCompletedEventHandler fileHander;
+        AsyncCompletedEventHandler fileHander;
 
         int failCount;
 
@@ -62,7 +62,7 @@ namespace ValleZo.Summoner.DataEngine
         /// <param name="failCount">Fail count.</param>
         public HttpRetry(long time, string url, string body, HttpCompletedEventHandler<T> completedEvent,
             bool isSimpleJson = true, HttpCompletedEventHandler<RespBase> failedEvent = null,
-            HttpCompletedEventHandler<T> internalEvent = null, bool isTimeOut = false, bool isFile = false, System.ComponentModel.AsyncCompletedEventHandler fileHander = null,
+            HttpCompletedEventHandler<T> internalEvent = null, bool isTimeOut = false, bool isFile = false, AsyncCompletedEventHandler fileHander = null,
             int failCount = 0)
         {
             this.url = url;

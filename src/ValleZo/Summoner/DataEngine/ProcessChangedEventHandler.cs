@@ -6,3 +6,12 @@ namespace ValleZo.Summoner.DataEngine {
 
 	
 }
+
+namespace ValleZo.Summoner.DataEngine {
+    /// <summary>
+    /// Data of a progress change.
+    /// </summary>
+    public class ProcessChangedEventArgs : System.EventArgs
+    {
+    }
+}

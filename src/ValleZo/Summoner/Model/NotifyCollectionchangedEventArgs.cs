@@ -13,3 +13,13 @@ namespace ValleZo.Summoner.Model
 		Reset = 4
 	}
 }
+
+namespace ValleZo.Summoner.Model
+{
+	/// <summary>
+	/// Data of a collection change.
+	/// </summary>
+	public class NotifyCollectionChangedEventArgs : System.EventArgs
+	{
+	}
+}

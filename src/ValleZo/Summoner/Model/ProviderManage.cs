@@ -1,5 +1,3 @@
-using CyviZo.Summoner.Const;
-
 namespace ValleZo.Summoner.Model
 {
     public class ProviderManage
