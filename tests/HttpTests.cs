@@ -68,9 +68,10 @@ namespace Summoner.Tests
             using var host = new Host();
             int answers = 0;
             var http = new HttpBase();
-            var first = Host.Wait<RespBase>(h =>
+            Host.Wait<RespBase>(h =>
             {
                 http.getCommonObject<RespBase>("common/twice", r => { Interlocked.Increment(ref answers); h(r); });
+                Thread.Sleep(20);
                 http.getCommonObject<RespBase>("common/twice", r => { Interlocked.Increment(ref answers); h(r); });
             });
             Thread.Sleep(300);
