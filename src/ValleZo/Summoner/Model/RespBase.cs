@@ -39,7 +39,6 @@ namespace ValleZo.Summoner.Model
             this.error = error;
             errorPath = new ErrorPath();
             errorPath.tid = (int)errorType;
-            errorPath.errDesc = msg;
             errorPath.msgType = (int)MessageBoxType.mbtRetry;
         }
     }
