@@ -32,6 +32,8 @@ namespace Summoner.Tests
             var data = new DataManage { Persistence = host.Storage, UserId = 42 };
             data.SetCustomValue("sound", 5);
             data.SetCustomValue("lang", "fr", true);
+            data.SetCustomValue("vol", 0.5f);
+            data.SetCustomValue("gold", 500L);
             data.SetCustomValue("gone", 1);
             data.SetCustomValue("gone", null);
 
@@ -39,6 +41,8 @@ namespace Summoner.Tests
             Assert.Equal(5, fresh.GetCusomValue<int>("sound"));
             Assert.Equal(5, fresh.GetCusomValue<int>("sound"));
             Assert.Equal("fr", fresh.GetCusomValue<string>("lang", true));
+            Assert.Equal(0.5f, fresh.GetCusomValue<float>("vol"));
+            Assert.Equal(500L, fresh.GetCusomValue<long>("gold"));
             Assert.Equal(0, fresh.GetCusomValue<int>("gone"));
             fresh.UserId = 7;
             Assert.Equal(0, fresh.GetCusomValue<int>("sound"));

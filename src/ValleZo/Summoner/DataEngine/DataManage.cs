@@ -126,14 +126,14 @@ namespace ValleZo.Summoner.DataEngine
             if (CustomData.ContainsKey(cKey))
             {
                 var temp = CustomData[cKey];
-                // After loading from storage a value may still be JsonData; it is converted on
-                // first read and cached back so later reads hit the typed branch. A stored value
-                // of another type returns default(T).
+                // After loading from storage a value may still be JsonData; it is converted to T
+                // through LitConverter on first read and cached back so later reads hit the typed
+                // branch. A stored value of another type returns default(T).
                 if (temp.GetType() == typeof(T))
                     return (T)CustomData[cKey];
                 else if (temp.GetType() == typeof(JsonData))
                 {
-                    var val = (T)((JsonData)temp).ToObject();
+                    var val = LitConverter.ToSimplifyObject<T>(((JsonData)temp).ToJson(), true);
                     CustomData[cKey] = val;
                     return val;
                 }
