@@ -89,6 +89,11 @@ namespace Summoner.Tests
             Assert.False(DataManage.SharedInstance().IsAccountValid);
             Assert.Contains("mbtSure: invalid token ", host.Views.Views);
             Assert.Null(host.Views.LastRetry);
+
+            int views = host.Views.Views.Count;
+            var quiet = Host.Wait<RespBase>(h => new HttpBase { IsDealView = false }.doAsyncWeb<RespBase>(HttpBase.CenterBaseUrl + "common/quiet", body, null, h));
+            Assert.Equal(400, quiet.state);
+            Assert.Equal(views, host.Views.Views.Count);
         }
 
         [Fact]
@@ -138,6 +143,11 @@ namespace Summoner.Tests
             Assert.Equal("fail", none.desc);
         }
 
+        private static string Md5(string text)
+        {
+            return Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
+        }
+
         private static AssetEntity Asset(Host host, string name)
         {
             string code = JsonMapper.ToJson(new Dictionary<string, string> { { "greet", Convert.ToBase64String(Encoding.UTF8.GetBytes("hello " + name)) } });
@@ -145,10 +155,10 @@ namespace Summoner.Tests
             {
                 assetName = name,
                 assetUrl = host.ServerFile(name + ".bundle", "bytes of " + name),
-                assetMd5 = HttpDownAsset.getMd5(Encoding.UTF8.GetBytes("bytes of " + name)),
+                assetMd5 = Md5("bytes of " + name),
                 assetSize = 10,
                 codeUrl = host.ServerFile(name + ".codes", code),
-                codeMd5 = HttpDownAsset.getMd5(Encoding.UTF8.GetBytes(code)),
+                codeMd5 = Md5(code),
                 codeSize = 20,
             };
         }
@@ -201,6 +211,7 @@ namespace Summoner.Tests
             Assert.Equal("logo", File.ReadAllText(one.resp));
 
             var urls = new List<string> { host.ServerFile("a.png", "a"), host.ServerFile("b.png", "b") };
+            urls.Add(urls[0]);
             var list = Host.Wait<RespBase>(h => new HttpDownImage().DownImages(h, new RespBase(), urls));
             Assert.Equal(1, list.state);
             Assert.True(urls.All(host.Storage.checkFileByUrl));

@@ -25,6 +25,9 @@ namespace Summoner.Tests
             Assert.Equal(5, ObjectBase.DecodeObjectValue<int>(ObjectBase.EncodeObjectValue(5)));
             Assert.True(new AppVersion { tid = 1 }.CompareTo(version) < 0);
             Assert.True(version.CompareTo(new AppVersion { tid = 1 }) > 0);
+            Assert.Equal(0, version.CompareTo(new AppVersion { tid = 2 }));
+            version.SetProperty("note", typeof(string), "kept");
+            Assert.Equal("kept", version.GetPropertyObject("note"));
 
             var entity = new GDAssetEntity();
             entity.SetExtObjectValue("k", 5);

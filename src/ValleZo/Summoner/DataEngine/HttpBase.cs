@@ -214,7 +214,11 @@ namespace ValleZo.Summoner.DataEngine
 
 
             if (!IsDealView)
-                return;            
+            {
+                if (failedEvent != null)
+                    failedEvent(result);
+                return;
+            }
 
             String serverMsg = result.desc;
 
@@ -293,6 +297,9 @@ namespace ValleZo.Summoner.DataEngine
                         resp = false;
                         result = createRespBase<T>(ErrorPathType.eptDataError,false);//false - 数据解析错误原因无须重试
                     }
+
+                    if (result == null)
+                        result = createRespBase<T>(ErrorPathType.eptDataError,false);
 
                     if (result != null)
                     {

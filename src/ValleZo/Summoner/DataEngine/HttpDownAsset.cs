@@ -50,11 +50,11 @@ namespace ValleZo.Summoner.DataEngine
 
 		public static String getMd5(Byte[] source)
 		{
-			MD5 md5 = new MD5CryptoServiceProvider();
+			using MD5 md5 = new MD5CryptoServiceProvider();
 			Byte[] targetData = md5.ComputeHash(source);
 			StringBuilder md5Code = new StringBuilder();
 			for (int i = 0; i < targetData.Length; i++)
-				md5Code.Append(targetData[i].ToString("x"));
+				md5Code.Append(targetData[i].ToString("x2"));
 			return md5Code.ToString().ToLower();
 		}
 

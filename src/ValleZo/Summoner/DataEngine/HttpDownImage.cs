@@ -16,6 +16,7 @@ namespace ValleZo.Summoner.DataEngine
 		private RespBase _result;
         private string _url;
         private string _filename;
+        private int _index;
         	
 		public void DownImage(String url, HttpCompletedEventHandler<RespBase> completedEvent)
 		{
@@ -59,6 +60,7 @@ namespace ValleZo.Summoner.DataEngine
                 _images = images;
                 _completedEvent = completedEvent;
                 _result = result;
+                _index = 0;
                 HttpDownImg(_images[0]);
             }
         }
@@ -71,7 +73,10 @@ namespace ValleZo.Summoner.DataEngine
                 filename = DataManage.SharedInstance().Persistence.getFileNameByUrl(url);
 
             if (string.IsNullOrEmpty(filename))
+            {
+                doEndUrl(null);
                 return;
+            }
 
 
             AsyncWebClient wc = new AsyncWebClient();
@@ -98,10 +103,10 @@ namespace ValleZo.Summoner.DataEngine
             }
             else
             {
-                int idx = _images.IndexOf(url);
+                int idx = _index;
                 if (_images.Count - 1 > idx)
                 {
-                    HttpDownImg(_images[idx + 1]);
+                    HttpDownImg(_images[++_index]);
                 }
                 else
                 {

@@ -40,8 +40,10 @@ namespace ValleZo.Summoner.Model
             {
                 if (this.tid < vsDB.tid)
                     return -1;
-                else
+                else if (this.tid > vsDB.tid)
                     return 1;
+                else
+                    return 0;
             }
             else
                 return 0;
@@ -232,7 +234,7 @@ namespace ValleZo.Summoner.Model
             if (this._pros.ContainsKey(name))
             {
                 System.Reflection.PropertyInfo info = this.GetType().GetProperty(name);
-                return Intenal_GP(name, info.PropertyType);
+                return info != null ? Intenal_GP(name, info.PropertyType) : this._pros[name];
             }
             #endregion
 
