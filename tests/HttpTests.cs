@@ -143,11 +143,6 @@ namespace Summoner.Tests
             Assert.Equal("fail", none.desc);
         }
 
-        private static string Md5(string text)
-        {
-            return Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
-        }
-
         private static AssetEntity Asset(Host host, string name)
         {
             string code = JsonMapper.ToJson(new Dictionary<string, string> { { "greet", Convert.ToBase64String(Encoding.UTF8.GetBytes("hello " + name)) } });
@@ -155,10 +150,10 @@ namespace Summoner.Tests
             {
                 assetName = name,
                 assetUrl = host.ServerFile(name + ".bundle", "bytes of " + name),
-                assetMd5 = Md5("bytes of " + name),
+                assetMd5 = MYSQLEncoder.Md5Ext("bytes of " + name),
                 assetSize = 10,
                 codeUrl = host.ServerFile(name + ".codes", code),
-                codeMd5 = Md5(code),
+                codeMd5 = MYSQLEncoder.Md5Ext(code),
                 codeSize = 20,
             };
         }
