@@ -3,7 +3,6 @@ namespace ValleZo.Summoner.DataEngine
     using System;
     using System.Collections.Generic;
     using ValleZo.Summoner.Model;
-    using System.Text;
     using System.Reflection;
     using LitJson;
 
@@ -24,8 +23,6 @@ namespace ValleZo.Summoner.DataEngine
                 // property.
                 if (!string.IsNullOrEmpty(propertyName) && p.Name != propertyName)
                     continue;
-
-                long begin = DateTimeHelper.ParseNow();
 
                 string json = Persistence.GetStringValue(p.Name);
 
@@ -59,7 +56,6 @@ namespace ValleZo.Summoner.DataEngine
                 if (v != null)
                 {
                     var dt = LitConverter.ToJson(v, true);
-                    long begin = DateTimeHelper.ParseNow();
                     Persistence.SaveKeyValue(p.Name, dt, IsDataZip);
                 }
 
@@ -74,7 +70,6 @@ namespace ValleZo.Summoner.DataEngine
         {
             if (Persistence == null || string.IsNullOrEmpty(saveName) || saveObject == null)
                 return;
-            long begin = DateTimeHelper.ParseNow();
             Dictionary<String, String> temp = Persistence.GetDictionaryValue(saveName, null);
             if (temp == null)
                 return;
@@ -111,7 +106,6 @@ namespace ValleZo.Summoner.DataEngine
                 return;
             Dictionary<String, String> temp = new Dictionary<string, string>();
             var pros = saveObject.GetType().GetProperties();
-            StringBuilder sb = new StringBuilder();
             foreach (var p in pros)
             {
                 if (!string.IsNullOrEmpty(proName) && p.Name != proName)
@@ -121,7 +115,6 @@ namespace ValleZo.Summoner.DataEngine
                 {
                     var val = LitConverter.ToSimplifyJson(v, true, true);
                     temp.Add(p.Name, val);
-                    sb.Append(val);
                 }
 
             }
@@ -129,7 +122,6 @@ namespace ValleZo.Summoner.DataEngine
             // stays in storage.
             if (temp.Count > 0)
             {
-                long now = DateTimeHelper.ParseNow();
                 Persistence.SaveDictionaryValue(saveName, temp, IsDataZip);
             }
         }
