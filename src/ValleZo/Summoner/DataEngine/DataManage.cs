@@ -130,7 +130,7 @@ namespace ValleZo.Summoner.DataEngine
                 // through LitConverter on first read and cached back so later reads hit the typed
                 // branch. A stored value of another type returns default(T).
                 if (temp.GetType() == typeof(T))
-                    return (T)CustomData[cKey];
+                    return (T)temp;
                 else if (temp.GetType() == typeof(JsonData))
                 {
                     var val = LitConverter.ToSimplifyObject<T>(((JsonData)temp).ToJson(), true);

@@ -103,8 +103,7 @@ namespace ValleZo.Summoner.DataEngine
             }
             else
             {
-                int idx = _index;
-                if (_images.Count - 1 > idx)
+                if (_images.Count - 1 > _index)
                 {
                     HttpDownImg(_images[++_index]);
                 }

@@ -86,8 +86,7 @@ namespace ValleZo.Summoner.Model
             ClientException exp = new ClientException();
             try
             {
-             int  t = exp.InternetReachability;
-             return t == 2 ;
+                return exp.InternetReachability == 2;
             }
             catch (Exception) { }
             return true;

@@ -47,8 +47,7 @@ namespace ValleZo.Summoner.Model
         public static int GetMonthDays()
         {
             var now = DateTime.Now;
-            var totalDays = DateTime.DaysInMonth(now.Year, now.Month);
-            return totalDays;
+            return DateTime.DaysInMonth(now.Year, now.Month);
         }
 
         public static long ParseOpenDate(int hour)
@@ -69,8 +68,7 @@ namespace ValleZo.Summoner.Model
             date = date.AddSeconds(0);
             date = date.AddMinutes(0);
             date = date.AddHours(0);
-            long dayTicks = Parse(date);
-            return dayTicks;
+            return Parse(date);
         }
 
         public static long ParseDateDay(int day = 1)
@@ -83,8 +81,7 @@ namespace ValleZo.Summoner.Model
             date = date.AddSeconds(0);
             date = date.AddMinutes(0);
             date = date.AddHours(0);
-            long dayTicks = Parse(date);
-            return dayTicks;
+            return Parse(date);
         }
 
         public static long ParseDate(int day = 1)
@@ -95,8 +92,7 @@ namespace ValleZo.Summoner.Model
             date = date.AddSeconds(0);
             date = date.AddMinutes(0);
             date = date.AddHours(0);
-            long dayTicks = Parse(date);
-            return dayTicks;
+            return Parse(date);
         }
 
         public static long ParseDate(int hour, int day = 0)

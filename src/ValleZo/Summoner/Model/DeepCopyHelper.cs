@@ -56,8 +56,7 @@ namespace ValleZo.Summoner.Model
             if (result != null && double.IsNaN((double)result)) return 0;
             // Convert.ToInt32 rounds to even, so 2.5 gives 2, and it throws when the value is
             // outside the int range.
-            var value = System.Convert.ToInt32(result);
-            return value;
+            return System.Convert.ToInt32(result);
         }
 
         //获取一个健康的对象数据，用于数据持久化

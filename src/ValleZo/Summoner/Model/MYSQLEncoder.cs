@@ -61,8 +61,7 @@ namespace ValleZo.Summoner.Model
 
         public static string getSqlString(string source)
         {
-            MYSQLEncoder fun = new MYSQLEncoder();
-            return fun.encode(source);
+            return new MYSQLEncoder().encode(source);
         }
 
         public string encode(string source)

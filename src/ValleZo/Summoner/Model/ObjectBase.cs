@@ -374,8 +374,7 @@ namespace ValleZo.Summoner.Model
         {
             if (t == null) return null;
             byte[] bytes = getObectBytes(typeof(T), t);
-            string val = Convert.ToBase64String(bytes);
-            return val;
+            return Convert.ToBase64String(bytes);
         }
 
         /// <summary>
@@ -433,8 +432,7 @@ namespace ValleZo.Summoner.Model
         public void _SP<T>(String name, T setObject)
         {
             object source = null;
-            bool bl = checkNotifyChanged(name);
-            if (bl)
+            if (checkNotifyChanged(name))
             {
                 source=this._GP<T>(name);
             }
