@@ -166,7 +166,7 @@ namespace ValleZo.Summoner.DataEngine
 		
             // Shown before the request goes out, so that a reply coming at once still closes it.
             if (IsDealView)
-            {//菊花ͼ
+            {//菊花图
                 if (ProviderManage.SharedInstance().ViewSystem != null)
                     _popView = ProviderManage.SharedInstance().ViewSystem.ShowConnectingView();
             }
@@ -181,7 +181,7 @@ namespace ValleZo.Summoner.DataEngine
 				if (!_isFailReq  || !(_ReqOffset > 0))
 					BeginRequest (_time);
 
-                if (isRetry && (failCount) > 0)
+                if (isRetry && failCount > 0)
                     wc.setFailCount(failCount);
 
 				addCompeletedEvent (url, body, wc, completedEvent,isSimpleJson,failedEvent,internalEvent);

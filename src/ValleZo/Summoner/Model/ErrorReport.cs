@@ -115,9 +115,9 @@ namespace ValleZo.Summoner.Model
         public void GenToken()
         {
             StringBuilder stackBuilder = new StringBuilder();
-            string verionStr = this.version;
-            if (string.IsNullOrEmpty(verionStr))
-                verionStr = "";
+            string versionStr = this.version;
+            if (string.IsNullOrEmpty(versionStr))
+                versionStr = "";
             string messageStr = this.message;
             if (string.IsNullOrEmpty(messageStr))
                 messageStr = "";
@@ -129,7 +129,7 @@ namespace ValleZo.Summoner.Model
 
             stackBuilder.AppendFormat("{0},{1},{2},{3}",
                 this.reportType,
-                verionStr,
+                versionStr,
                 messageStr,
                 codeStackStr);
 

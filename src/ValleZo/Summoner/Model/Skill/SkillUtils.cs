@@ -57,7 +57,7 @@ namespace ValleZo.Summoner.Model.Skill {
             } else if(tn == "物理") {
                 return (int)DamageType.Physics;
             } else
-                return 0; ;
+                return 0;
 
         }
 
@@ -70,7 +70,7 @@ namespace ValleZo.Summoner.Model.Skill {
             } else if(tn == "敌方") {
                 return (int)Side.Enemy;
             } else
-                return 0; ;
+                return 0;
 
         }
 
@@ -227,11 +227,11 @@ namespace ValleZo.Summoner.Model.Skill {
                 float.TryParse(valueTxt, out value);
                 // A percentage is stored as a fraction with valueType 2. For example "15%" gives
                 // 0.15. Plain numbers use valueType 1.
-                value = 1f * value / 100f;
-                v.valueType = 2;
+                value = value / 100f;
+                v.valueType = (int)ValueType.vtPercent;
             } else {
                 float.TryParse(valueTxt, out value);
-                v.valueType = 1;
+                v.valueType = (int)ValueType.vtNumber;
             }
             // The value is computed even when nothing matched. It is discarded and null is
             // returned.
