@@ -252,17 +252,9 @@ namespace ValleZo.Summoner.DataEngine
 		protected T createRespBase<T>(ErrorPathType errorType, bool retry = true, String msg = null, String error = null) where T : RespBase
 		{
 			T ret = System.Activator.CreateInstance<T>();
-			ret.desc = msg;
-			ret.error = error;
-			ret.state = (int)errorType;
-            ret.errorPath = new ErrorPath();
-            ret.errorPath.tid = (int)errorType;
+			ret.SetErrorCode(errorType, msg, error);//重试
 
-			if (retry)
-			{
-                ret.errorPath.msgType = (int)MessageBoxType.mbtRetry;//重试
-            }
-			else
+			if (!retry)
 				ret.errorPath.msgType = (int)MessageBoxType.mbtSure;//关闭
 
 			return ret;
